@@ -31,7 +31,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Utilities
         /// </summary>
         internal const string DataType = "Datatype";
         internal const string DataTypeResX = "COM_DataTypeResX";
-        internal const string ConnectionList = "ConnectionList";
-        internal const string Connection = "Connection";
+        internal const string ConnectionList = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.LinkData.ConnectionList";
+        internal const string Connection = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ConnectionListData.Connection";
     }   
 }

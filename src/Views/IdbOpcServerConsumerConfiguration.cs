@@ -5,9 +5,7 @@ using Siemens.Automation.ServiceFramework;
 using System.Globalization;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
-using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Resources;
 using Siemens.Automation.Basics;
-using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.UIHelper;
 using System.Text;
 
 namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views

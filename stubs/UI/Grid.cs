@@ -39,6 +39,7 @@ namespace Siemens.Automation.UI.Controls.Grid
   public class SelectionManager
   {
     private readonly DataGridView m_View;
+    private SelectionMode m_SelectionMode;
 
     internal SelectionManager(DataGridView view)
     {
@@ -56,8 +57,8 @@ namespace Siemens.Automation.UI.Controls.Grid
 
     public SelectionMode SelectionMode
     {
-      get { return SelectionMode.One; }
-      set { m_View.MultiSelect = value != SelectionMode.One; }
+      get { return m_SelectionMode; }
+      set { m_SelectionMode = value; m_View.MultiSelect = value != SelectionMode.One; }
     }
   }
 

@@ -18,7 +18,7 @@ namespace Siemens.Automation.ObjectFrame
     /// <summary>
     /// Property path of the object's name.
     /// </summary>
-    public const string NamePath = "Siemens.Automation.ObjectFrame.ICoreAttributes.Name";
+    private const string NamePath = "Siemens.Automation.ObjectFrame.ICoreAttributes.Name";
 
     private readonly Type m_ObjectType;
     private readonly object m_AttributeSets;

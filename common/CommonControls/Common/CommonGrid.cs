@@ -30,9 +30,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
     {
       Grid grid = new Grid();
       grid.Name = viewName;
-      grid.Body.Show(table);
+      UpdateGrid(grid, table, workingContext, coreObject, showHeaders);
       ((System.Windows.Forms.DataGridView)grid.Body.BaseControl).ReadOnly = !m_Editable;
-      ((System.Windows.Forms.DataGridView)grid.Body.BaseControl).ColumnHeadersVisible = showHeaders;
       foreach (System.Windows.Forms.DataGridViewColumn column in grid.Body.Columns)
       {
         column.HeaderText = Siemens.Welrator.Hmi.WinCCIDB.Common.Resources.ResourceManager.GetString(column.HeaderText) ?? column.HeaderText;

@@ -153,6 +153,11 @@ namespace Siemens.Automation.UI.Controls
     /// </summary>
     public new bool MouseHover { get; set; }
 
+    /// <summary>
+    /// The host's item height; kept as a plain value that the stand-in's drawing does not use.
+    /// </summary>
+    public new int ItemHeight { get; set; }
+
     public string PromptText { get; set; }
 
     public bool ShowPromptText { get; set; }

@@ -64,6 +64,7 @@ namespace IdbOpcServerTests
       Assert.Equal(IDBOPCServerTypes.OPCUA, ((IIDBOPCServerType)project.SecondConsumer.GetAttributeSet(typeof(IIDBOPCServerType), false)).IDBOPCServerType);
       Assert.Equal("OPCUA", serverType.PropertyValue);
       Assert.Equal(new object[] { "OPCDA", "OPCUA" }, serverType.TypeConverter.GetStandardValues());
+      Assert.True(serverType.TypeConverter.GetStandardValuesExclusive());
     }
 
     /// <summary>

@@ -89,6 +89,7 @@ namespace IdbOpcServerTests
       HostProject project = new HostProject();
       CoreObject consumerConnection = (CoreObject)project.ConsumerConnections[0];
       IDBOPCServerConsumerConnectionData item = (IDBOPCServerConsumerConnectionData)consumerConnection.GetAttributeSet(typeof(IItemID), false);
+      project.ConnectionList.Link(HostProject.ConnectionLink, new CoreObject("Connection", null, project.ConnectionList));
       using (Form window = Open(new ConsumerConnectionCommandTarget(), consumerConnection, project))
       {
         Grid grid = Find<Panel>(window, "OPCDAPanel").Controls.OfType<Grid>().Single();
@@ -124,6 +125,10 @@ namespace IdbOpcServerTests
         Assert.Equal("Int32", item.DataType);
         project.ConnectionList.Unlink(HostProject.ConnectionLink, fourth);
         Assert.Equal(3, rows.Rows.Count);
+      }
+      using (Form window = Open(new ConsumerConnectionCommandTarget(), null, project))
+      {
+        Assert.Equal("Tag name:", Find<Control>(window, "TagNameLabel").Text);
       }
     }
   }

@@ -46,7 +46,7 @@ namespace IdbOpcServerTests
     }
 
     [Fact]
-    public void ImportReadsExportBackWithoutArrayOffset()
+    public void ImportReadsExportBackWithArrayFlagAndEmptyName()
     {
       HostProject project = new HostProject();
       XmlDocument exported = ExportNamedSecondConsumer(project);
@@ -60,7 +60,11 @@ namespace IdbOpcServerTests
       Assert.Equal("Line1", root.SelectSingleNode("Consumer/ConfigConsumerDAServer/ConnectionName").InnerText);
       XmlNodeList items = root.SelectNodes("DataDescConsumerDAServer");
       Assert.Equal("Line1.Temperature|4", items[0]["ItemID"].InnerText + "|" + items[0]["DataType"].InnerText);
-      Assert.Equal("Line1.Counts|3", items[1]["ItemID"].InnerText + "|" + items[1]["DataType"].InnerText);
+      Assert.Equal("Line1.Counts|8195", items[1]["ItemID"].InnerText + "|" + items[1]["DataType"].InnerText);
+
+      ((IConnectionName)project.SecondConsumer.GetAttributeSet(typeof(IConnectionName), false)).ConnectionName = string.Empty;
+      root = project.Import(HostProject.Export(project.SecondConsumer, project.ConsumerConnections)).DocumentElement;
+      Assert.Equal(string.Empty, root.SelectSingleNode("Consumer/ConfigConsumerDAServer/ConnectionName").InnerText);
     }
 
     [Fact]
@@ -77,7 +81,7 @@ namespace IdbOpcServerTests
     [Theory]
     [InlineData("<Consumer><ConfigConsumerDAServer/></Consumer>", "<DataDescConsumerDAServer><DataType>4</DataType></DataDescConsumerDAServer>")]
     [InlineData("<Consumer><ConfigConsumerDAServer><ConnectionName>A</ConnectionName><ServerType>OPCXY</ServerType></ConfigConsumerDAServer></Consumer>", "<DataDescConsumerDAServer><ItemID>A</ItemID><DataType>24</DataType></DataDescConsumerDAServer>")]
-    [InlineData("<Consumer><ConfigConsumerDAServer><ConnectionName></ConnectionName></ConfigConsumerDAServer></Consumer>", "<DataDescConsumerDAServer><ItemID>A</ItemID></DataDescConsumerDAServer>")]
+    [InlineData("<Consumer><ConfigConsumerDAServer><ConnectionName>A</ConnectionName><ServerType>opcda</ServerType></ConfigConsumerDAServer></Consumer>", "<DataDescConsumerDAServer><ItemID>A</ItemID></DataDescConsumerDAServer>")]
     public void XmlThatCannotBeReadEndsInIdbcsException(string consumerXml, string consumerConnectionXml)
     {
       HostProject project = new HostProject();

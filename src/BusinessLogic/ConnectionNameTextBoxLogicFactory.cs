@@ -173,6 +173,14 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.BusinessLogic
     }
 
     /// <summary>
+    /// Exclusive, so only the listed server types are offered and no free text.
+    /// </summary>
+    public override bool GetStandardValuesExclusive(System.ComponentModel.ITypeDescriptorContext context)
+    {
+      return true;
+    }
+
+    /// <summary>
     /// Overridden..
     /// </summary>
     public override bool CanConvertFrom(System.ComponentModel.ITypeDescriptorContext context, Type sourceType)

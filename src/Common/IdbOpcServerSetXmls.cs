@@ -37,9 +37,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Common
         IConnectionName connName = consumerCoreObject.GetAttributeSet(typeof(IConnectionName), false) as IConnectionName;
         if (connName != null)
         {
-          // Expects a ConnectionName element holding a child node; a missing element or an empty
-          // element throws, and that ends in IdbcsException.
-          connName.ConnectionName = xml.GetElementsByTagName(Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Utilities.XmlNodes.ConnectionName)[0].ChildNodes[0].InnerText;
+          // Expects a ConnectionName element, which may be empty; a missing element throws, and
+          // that ends in IdbcsException.
+          connName.ConnectionName = xml.GetElementsByTagName(Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Utilities.XmlNodes.ConnectionName)[0].InnerText;
         }
 
         IIDBOPCServerType opcServerType = consumerCoreObject.GetAttributeSet(typeof(IIDBOPCServerType), false) as IIDBOPCServerType;
@@ -98,8 +98,13 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Common
         ServerConnectionManager SCM = ServerConnectionManager.SingletonInstance;
         int dataTypeInt = Convert.ToInt32(xml.GetElementsByTagName(Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Utilities.XmlNodes.DataType)[0].InnerText,
             System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));//Arrays are aggragated
-        // Any value above 23 is taken to carry the 8192 array offset, e.g. 8196 becomes 4; the
-        // array flag itself is not restored on this path.
+        // Any value above 23 is taken to carry the 8192 array offset, e.g. 8196 becomes 4 with the
+        // array flag set.
+        IArrayType arrType = consumerConnectionCoreObject.GetAttributeSet(typeof(IArrayType), false) as IArrayType;
+        if (arrType != null)
+        {
+          arrType.ArrayType = dataTypeInt > 23;
+        }
         if (dataTypeInt > 23)
         {
           dataTypeInt = dataTypeInt - 8192; //We reduce the arraytype from the datatype integer

@@ -22,6 +22,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
             {
                 components.Dispose();
             }
+            if (disposing && (m_ViewAdapter != null))
+            {
+                m_ViewAdapter.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -58,10 +58,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
                 }
             }
 
-            // m_CoreObject is dereferenced here even when the constructor received null, so the
-            // null check above only guards grid creation and the property container; a null core
-            // object throws at this point.
-            ICoreObject parent = m_CoreObject.GetParent(); //Consumer Configuration
+            // Without a core object there is no parent, so no grid and no connection list.
+            ICoreObject parent = m_CoreObject != null ? m_CoreObject.GetParent() : null; //Consumer Configuration
             ICoreObject parent1 = null;
 
             if (parent != null)
@@ -101,9 +99,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
                 }
             }
 
-            // m_SelectedRowAdap is only assigned when the property container was found, so this
-            // subscription requires that container; without it the field is still null here.
-            m_SelectedRowAdap.PropertyChanged += SelectedRowAdap_PropertyChanged;
+            // m_SelectedRowAdap is only assigned when the property container was found.
+            if (m_SelectedRowAdap != null)
+            {
+                m_SelectedRowAdap.PropertyChanged += SelectedRowAdap_PropertyChanged;
+            }
             UpdateUI();                                   
         }
 
@@ -150,10 +150,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
                                                     ,GetLinkedObjectsFlags.Resolve
                                                     |GetLinkedObjectsFlags.SearchInSameContext
                                                     |GetLinkedObjectsFlags.SearchInTarget);
-                // m_IdbOpcSrvConnectionObj is not reset per connection, so a connection without
-                // connection data adds the previous connection's item again as a duplicate row.
+                // m_IdbOpcSrvConnectionObj is reset per connection, so a connection without
+                // connection data adds no row.
                 foreach (ICoreObject CurrenttObject in Connections)
                 {
+                    m_IdbOpcSrvConnectionObj = null;
                     // Rows are taken only when this object is an IDB OPC server consumer
                     // connection; for any other type the field stays null and the table stays
                     // empty.
@@ -228,8 +229,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
                                 //Check if the current Connection has got ConnectionData attribute set.
                                 if (ConnectionsObject.GetAttributeSet(typeof(IConnectionData), false) is IConnectionData)
                                 {
-                                    // As in LoadColumnBrowswer, the target object carries over
-                                    // from the previous connection when the type check fails.
+                                    // The target object is taken only when this view's object is
+                                    // an IDB OPC server consumer connection.
                                     if (m_CoreObject.GetObjectType().FullName == typeof(IDBOPCServerConsumerConnectionData).FullName)
                                     {
                                         m_IdbOpcSrvConnectionObj = (ConnectionsObject.GetAttributeSet(typeof(IConnectionData), false) as
@@ -321,8 +322,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
         #endregion events       
 
         /// <summary>
-        /// Handlers on the connection list are detached here, since that object outlives this
-        /// control.
+        /// Handlers on the connection list and the selected index are detached here, since those
+        /// objects outlive this control.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -342,6 +343,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
                 {
                     ((ICoreObjectEvents)m_ConnectionList).LinkCreatedEvent -= Connections_LinkAlterEvent;
                     ((ICoreObjectEvents)m_ConnectionList).LinkDeletedEvent -= Connections_LinkAlterEvent;
+                }
+
+                if (m_SelectedRowAdap != null)
+                {
+                    m_SelectedRowAdap.PropertyChanged -= SelectedRowAdap_PropertyChanged;
                 }
             }
 

@@ -4,6 +4,7 @@ using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
+using Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Utilities;
 
 namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.BusinessLogic
 {
@@ -56,7 +57,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.BusinessLogic
     {
       get
       {
-        return "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IConnectionName.ConnectionName";
+        return ViewIDs.ConnectionName;
       }
     }
 
@@ -110,7 +111,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.BusinessLogic
     {
       get
       {
-        return "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IDataType.DataType";
+        return ViewIDs.Datatype;
       }
     }
 

@@ -2,6 +2,7 @@ using System;
 using Siemens.Automation.CommonServices;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
+using Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Utilities;
 
 namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.CommandTargets
 {
@@ -34,7 +35,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.CommandTargets
       {
         case "Application.EditObject":
           {
-            base.LoadConfigurationView(command, ref result, "Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.ConsumerConfigurationView", ConsumerConfigView, true);
+            base.LoadConfigurationView(command, ref result, ViewIDs.ConsumerView, ConsumerConfigView, true);
             break;
           }
       }

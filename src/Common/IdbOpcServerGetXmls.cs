@@ -125,7 +125,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Common
         // array is written as 8196; the reader subtracts it again.
         if (arrType != null && arrType.ArrayType == true)
         {
-          dataTypeElement.InnerText = Convert.ToString(SCM.DataTypeInteger(dataType) + 8192, CultureInfo.CreateSpecificCulture("en-US"));
+          dataTypeElement.InnerText = Convert.ToString(SCM.DataTypeInteger(dataType) + Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Utilities.ViewIDs.ArrayDataTypeValue, CultureInfo.CreateSpecificCulture("en-US"));
         }
         else
         {

@@ -103,11 +103,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Common
         IArrayType arrType = consumerConnectionCoreObject.GetAttributeSet(typeof(IArrayType), false) as IArrayType;
         if (arrType != null)
         {
-          arrType.ArrayType = dataTypeInt > 23;
+          arrType.ArrayType = dataTypeInt > Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Utilities.ViewIDs.DataTypeLimit;
         }
-        if (dataTypeInt > 23)
+        if (dataTypeInt > Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Utilities.ViewIDs.DataTypeLimit)
         {
-          dataTypeInt = dataTypeInt - 8192; //We reduce the arraytype from the datatype integer
+          dataTypeInt = dataTypeInt - Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Utilities.ViewIDs.ArrayDataTypeValue; //We reduce the arraytype from the datatype integer
         }
 
         IDataType dtype = consumerConnectionCoreObject.GetAttributeSet(typeof(IDataType), false) as IDataType;

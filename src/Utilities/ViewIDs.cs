@@ -15,7 +15,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Utilities
         internal const string Datatype = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IDataType.DataType";
         internal const string ArrayType = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IArrayType.ArrayType";
         /// <summary>
-        /// Value used for array data types; its meaning depends on the consuming code.
+        /// Offset added to a data type number in the XML to mark an array; numbers above
+        /// DataTypeLimit carry it.
         /// </summary>
         internal const int ArrayDataTypeValue = 8192;
         internal const int DataTypeLimit = 23;
@@ -23,13 +24,13 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Utilities
         internal const string IdbOpcConsumer = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IDBOPCServerConsumerData";
         internal const string ConnectionName = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IConnectionName.ConnectionName";
         internal const string SelectedIndex = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ISelectedIndex.SelectedIndex";
-        internal const string Tag = "Tag";
+        internal const string TagColumn = "Tag";
         internal const string TagLabelResX = "COM_TagLabelResX";
         /// <summary>
-        /// DataType and Tag must match the column names of the grid's data table, because selected
+        /// DataTypeColumn and TagColumn are the column names of the grid's data table; selected
         /// rows are read by these names.
         /// </summary>
-        internal const string DataType = "Datatype";
+        internal const string DataTypeColumn = "Datatype";
         internal const string DataTypeResX = "COM_DataTypeResX";
         internal const string ConnectionList = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.LinkData.ConnectionList";
         internal const string Connection = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ConnectionListData.Connection";

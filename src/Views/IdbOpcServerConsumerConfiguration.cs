@@ -7,6 +7,7 @@ using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
 using Siemens.Automation.Basics;
 using System.Text;
+using Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Utilities;
 
 namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
 {
@@ -31,17 +32,17 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
                 if (propContainer != null)
                 {
                     //Binding property Connection Name
-                    this.ConnectionNameTextBox.Tag = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IConnectionName.ConnectionName";
+                    this.ConnectionNameTextBox.Tag = ViewIDs.ConnectionName;
                     //Binding property Server Type
                     this.OPCDARadioButton.Tag = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCServerAttributesExt.ServerType##OPCDA";
                     this.OPCUARadioButton.Tag = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCServerAttributesExt.ServerType##OPCUA";
 
                     //Find an unique connection Name based on the connecion counter in XML
-                    if (propContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IConnectionName.ConnectionName"] != null)
+                    if (propContainer[ViewIDs.ConnectionName] != null)
                     {
                         // Only an empty name is generated; a name that is already set is left
                         // untouched.
-                        if (string.IsNullOrEmpty(propContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IConnectionName.ConnectionName"].PropertyValue.ToString()))
+                        if (string.IsNullOrEmpty(propContainer[ViewIDs.ConnectionName].PropertyValue.ToString()))
                         {
                             // Counts up from 1 and stops at the first free name, e.g.
                             // "IDBOPC_Connection1" taken gives "IDBOPC_Connection2". The loop has
@@ -49,14 +50,14 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
                             // false.
                             for (int i = 1; true; i++)
                             {
-                                StringBuilder sb = new StringBuilder("IDBOPC_Connection");
+                                StringBuilder sb = new StringBuilder(ViewIDs.DefaultName);
                                 // The en-US culture keeps the number formatting fixed regardless
                                 // of the user's locale.
                                 sb.Append(i.ToString(CultureInfo.CreateSpecificCulture("en-US")));
 
                                 if (DuplicateConnectionNameCheck(this.m_CoreObject, sb.ToString()) == false)
                                 {
-                                    propContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IConnectionName.ConnectionName"].PropertyValue = sb.ToString();
+                                    propContainer[ViewIDs.ConnectionName].PropertyValue = sb.ToString();
                                     break;
                                 }
                             }
@@ -143,7 +144,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
                                 // Only connections of the OPC server consumer type are compared;
                                 // other consumer types may reuse the same name.
                                 if (svDescriptor != null &&
-                                    svDescriptor.GetObjectType().FullName.Equals("Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IDBOPCServerConsumerData"))
+                                    svDescriptor.GetObjectType().FullName.Equals(ViewIDs.IdbOpcConsumer))
                                 {
                                     IConnectionName connectionNameAttribute =
                                         svDescriptor.GetAttributeSet(typeof(IConnectionName), false) as IConnectionName;

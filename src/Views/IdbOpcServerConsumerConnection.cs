@@ -67,7 +67,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
 
             if (parent1 != null)
             {
-                m_ConnectionList = parent1.GetLinkedObject("Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.LinkData.ConnectionList"
+                m_ConnectionList = parent1.GetLinkedObject(ViewIDs.ConnectionList
                                                     ,GetLinkedObjectsFlags.Resolve
                                                     | GetLinkedObjectsFlags.SearchInSameContext
                                                     | GetLinkedObjectsFlags.SearchInTarget);
@@ -119,15 +119,15 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
             m_IdbOpcServerMappingDataTable = new DataTable();
             m_IdbOpcServerMappingDataTable.Locale = CommonConstants.FormatProviderCultureInfo;
             //Column Names
-            m_IdbOpcServerMappingDataTable.Columns.Add("Tag");
-            m_IdbOpcServerMappingDataTable.Columns["Tag"].Caption
+            m_IdbOpcServerMappingDataTable.Columns.Add(ViewIDs.TagColumn);
+            m_IdbOpcServerMappingDataTable.Columns[ViewIDs.TagColumn].Caption
                                      = ViewIDs.TagLabelResX;
-            m_IdbOpcServerMappingDataTable.Columns["Tag"].ReadOnly = true;
+            m_IdbOpcServerMappingDataTable.Columns[ViewIDs.TagColumn].ReadOnly = true;
 
-            m_IdbOpcServerMappingDataTable.Columns.Add("Datatype");
-            m_IdbOpcServerMappingDataTable.Columns["Datatype"].Caption
+            m_IdbOpcServerMappingDataTable.Columns.Add(ViewIDs.DataTypeColumn);
+            m_IdbOpcServerMappingDataTable.Columns[ViewIDs.DataTypeColumn].Caption
                                      =ViewIDs.DataTypeResX;
-            m_IdbOpcServerMappingDataTable.Columns["Datatype"].ReadOnly = true;
+            m_IdbOpcServerMappingDataTable.Columns[ViewIDs.DataTypeColumn].ReadOnly = true;
 
             ICoreObject parent = m_CoreObject.GetParent();//Consumer Configuration
             ICoreObject parent1 = null;
@@ -213,7 +213,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
                 {
                     if (m_CoreObject != null)
                     {
-                        ICoreObjectCollection Connections = m_ConnectionList.GetLinkedObjects("Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ConnectionListData.Connection"
+                        ICoreObjectCollection Connections = m_ConnectionList.GetLinkedObjects(ViewIDs.Connection
                                                     ,GetLinkedObjectsFlags.Resolve
                                                     |GetLinkedObjectsFlags.SearchInSameContext
                                                     |GetLinkedObjectsFlags.SearchInTarget);
@@ -285,10 +285,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
                 IPropertyContainer propctr = cs.GetService(typeof(IPropertyContainer)) as IPropertyContainer;
 
                 // The "<Default Column>" row is never copied into the target item.
-                if (propctr != null && currentRow !=null && (currentRow["Tag"].PropertyValue).ToString() != "<Default Column>")
+                if (propctr != null && currentRow !=null && (currentRow[ViewIDs.TagColumn].PropertyValue).ToString() != "<Default Column>")
                 {
-                    propctr[ViewIDs.ItemId].PropertyValue = currentRow["Tag"].PropertyValue;
-                    propctr[ViewIDs.Datatype].PropertyValue = currentRow["Datatype"].PropertyValue;
+                    propctr[ViewIDs.ItemId].PropertyValue = currentRow[ViewIDs.TagColumn].PropertyValue;
+                    propctr[ViewIDs.Datatype].PropertyValue = currentRow[ViewIDs.DataTypeColumn].PropertyValue;
                 }
             }
         }

@@ -16,7 +16,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.BusinessLogic
   public class ConnectionNameTextBoxLogicFactory : AbstractDlc, IBusinessLogicObjectFactory
   {
     /// <summary>
-    /// Implements <code>IBuissnessLogicObjectFactory.CreateBusinessLogicObject</code>
+    /// Implements <code>IBusinessLogicObjectFactory.CreateBusinessLogicObject</code>
     /// Create ForwarderBase as <code>BaseDataLogic.PropertyContainer</code> object
     /// Connects ForwarderBase object to <code>IBusinessLogicObject</code> of source object
     /// </summary>
@@ -44,7 +44,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.BusinessLogic
   public class IDBOPCServerSelectionLogicFactory : AbstractDlc, IBusinessLogicObjectFactory
   {
     /// <summary>
-    /// Implements <code>IBuissnessLogicObjectFactory.CreateBusinessLogicObject</code>
+    /// Implements <code>IBusinessLogicObjectFactory.CreateBusinessLogicObject</code>
     /// Create ExtenderBase as <code>BaseDataLogic.PropertyContainer</code> object
     /// Connects ExtenderBase object to <code>IBusinessLogicObject</code> of source object
     /// </summary>
@@ -55,14 +55,14 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.BusinessLogic
       IDBOPCServerSelectionAdapter adapter = new IDBOPCServerSelectionAdapter(coreObject);
       // Wraps the adapter as an extender rather than a forwarder, unlike the text box and combo
       // box factories.
-      ExtenderBase compositeComponent = new ExtenderBase(adapter);
+      ExtenderBase temPropContainer = new ExtenderBase(adapter);
 
-      BaseDataLogic<IPropertyContainerExtender> basicApps = new BaseDataLogic<IPropertyContainerExtender>(compositeComponent, coreObject);
+      BaseDataLogic<IPropertyContainerExtender> blObj = new BaseDataLogic<IPropertyContainerExtender>(temPropContainer, coreObject);
       // coreObject must implement IBusinessLogicConnector, otherwise SetBusinessLogic throws on
       // null.
-      IBusinessLogicConnector bussLogic = coreObject as IBusinessLogicConnector;
-      bussLogic.SetBusinessLogic(serviceCookie, basicApps);
-      return basicApps;
+      IBusinessLogicConnector conn = coreObject as IBusinessLogicConnector;
+      conn.SetBusinessLogic(serviceCookie, blObj);
+      return blObj;
     }
   }
 
@@ -111,8 +111,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.BusinessLogic
       get
       {
         // Throws NullReferenceException if the object has no IIDBOPCServerType attribute set.
-        IIDBOPCServerType binderTag = m_CoreObject.GetAttributeSet(typeof(IIDBOPCServerType), false) as IIDBOPCServerType;
-        return binderTag.IDBOPCServerType.ToString();
+        IIDBOPCServerType serverType = m_CoreObject.GetAttributeSet(typeof(IIDBOPCServerType), false) as IIDBOPCServerType;
+        return serverType.IDBOPCServerType.ToString();
       }
       set
       {
@@ -203,8 +203,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.BusinessLogic
     /// </summary>
     public override System.ComponentModel.TypeConverter.StandardValuesCollection GetStandardValues(System.ComponentModel.ITypeDescriptorContext context)
     {
-      System.ComponentModel.TypeConverter.StandardValuesCollection temp = new System.ComponentModel.TypeConverter.StandardValuesCollection(this.m_Items);
-      return temp;
+      return new System.ComponentModel.TypeConverter.StandardValuesCollection(this.m_Items);
     }
 
     /// <summary>

@@ -14,7 +14,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.BusinessLogic
   public class DataTypeComboBoxLogicFactory : AbstractDlc, IBusinessLogicObjectFactory
   {
     /// <summary>
-    /// Implements <code>IBuissnessLogicObjectFactory.CreateBusinessLogicObject</code>
+    /// Implements <code>IBusinessLogicObjectFactory.CreateBusinessLogicObject</code>
     /// Create ForwarderBase as <code>BaseDataLogic.PropertyContainer</code> object
     /// Connects ForwarderBase object to <code>IBusinessLogicObject</code> of source object
     /// </summary>

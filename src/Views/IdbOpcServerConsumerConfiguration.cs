@@ -37,7 +37,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
                     this.OPCDARadioButton.Tag = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCServerAttributesExt.ServerType##OPCDA";
                     this.OPCUARadioButton.Tag = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCServerAttributesExt.ServerType##OPCUA";
 
-                    //Find an unique connection Name based on the connecion counter in XML
+                    //Find a unique connection name by counting up from 1
                     if (propContainer[ViewIDs.ConnectionName] != null)
                     {
                         // Only an empty name is generated; a name that is already set is left
@@ -132,22 +132,22 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
                     // A null or empty name is never reported as a duplicate.
                     if (currentProjectObj != null && !string.IsNullOrEmpty(connectionName))
                     {
-                        foreach (ICoreObject report in currentProjectObj.GetLinkedObjects("Siemens.Automation.ObjectFrame.CoreDataContainer.LinkToProject",
+                        foreach (ICoreObject connectionConfiguration in currentProjectObj.GetLinkedObjects("Siemens.Automation.ObjectFrame.CoreDataContainer.LinkToProject",
                             GetLinkedObjectsFlags.Normal))
                         {
-                            //Checks if the current siemrootdescriptor instance is same as coreobj
-                            if (report != coreObj.GetParent())
+                            //Skips the connection configuration that holds coreObj
+                            if (connectionConfiguration != coreObj.GetParent())
                             {
-                                ICoreObject svDescriptor = report.GetLinkedObject(
+                                ICoreObject consumer = connectionConfiguration.GetLinkedObject(
                                     "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.LinkData.Consumer", GetLinkedObjectsFlags.Normal);
 
                                 // Only connections of the OPC server consumer type are compared;
                                 // other consumer types may reuse the same name.
-                                if (svDescriptor != null &&
-                                    svDescriptor.GetObjectType().FullName.Equals(ViewIDs.IdbOpcConsumer))
+                                if (consumer != null &&
+                                    consumer.GetObjectType().FullName.Equals(ViewIDs.IdbOpcConsumer))
                                 {
                                     IConnectionName connectionNameAttribute =
-                                        svDescriptor.GetAttributeSet(typeof(IConnectionName), false) as IConnectionName;
+                                        consumer.GetAttributeSet(typeof(IConnectionName), false) as IConnectionName;
 
                                     // Comparison ignores case, and surrounding spaces only on the
                                     // candidate, e.g. " Conn1 " matches a stored "conn1" but not a

@@ -33,7 +33,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
                 m_GridCreator = new CommonGrid(m_WorkingContext, false);
                 
 
-                LoadColumnBrowswer();
+                LoadColumnBrowser();
 
                 m_PropertyContainer = CommonHelper.SingletonInstance.RetrievePropertyContainer(_coreObj);
                 if (m_PropertyContainer != null)
@@ -73,7 +73,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
                                                     | GetLinkedObjectsFlags.SearchInTarget);
 
                 // m_GridCreator is only created when the core object is non-null, and the table
-                // comes from LoadColumnBrowswer, so the grid is built only after both have run in
+                // comes from LoadColumnBrowser, so the grid is built only after both have run in
                 // that order.
                 m_ColumnGrid = m_GridCreator.CreateGrid(m_IdbOpcServerMappingDataTable, m_WorkingContext, m_CoreObject, m_ConnectionsView, true);
                 if (m_ColumnGrid != null)
@@ -114,7 +114,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
         /// <summary>
         /// Load Datatable with Column Name and Data Type for Grid View
         /// </summary>
-        private void LoadColumnBrowswer()
+        private void LoadColumnBrowser()
         {
             m_IdbOpcServerMappingDataTable = new DataTable();
             m_IdbOpcServerMappingDataTable.Locale = CommonConstants.FormatProviderCultureInfo;
@@ -152,16 +152,16 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
                                                     |GetLinkedObjectsFlags.SearchInTarget);
                 // m_IdbOpcSrvConnectionObj is reset per connection, so a connection without
                 // connection data adds no row.
-                foreach (ICoreObject CurrenttObject in Connections)
+                foreach (ICoreObject CurrentObject in Connections)
                 {
                     m_IdbOpcSrvConnectionObj = null;
                     // Rows are taken only when this object is an IDB OPC server consumer
                     // connection; for any other type the field stays null and the table stays
                     // empty.
                     if (m_CoreObject.GetObjectType().FullName == typeof(IDBOPCServerConsumerConnectionData).FullName
-                        && CurrenttObject.GetAttributeSet(typeof(IConnectionData), false) != null)
+                        && CurrentObject.GetAttributeSet(typeof(IConnectionData), false) != null)
                     {
-                        m_IdbOpcSrvConnectionObj = (CurrenttObject.GetAttributeSet(typeof(IConnectionData), false) as
+                        m_IdbOpcSrvConnectionObj = (CurrentObject.GetAttributeSet(typeof(IConnectionData), false) as
                             IConnectionData).ConsumerConnectionType as ICoreObject;
                     }
 
@@ -415,7 +415,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.IDBOPCServer.Views
         /// Adapter instance for the select index
         /// </summary>
         IPropertyAdapter m_SelectedRowAdap;
-        #endregion Privtee Members
+        #endregion Private Members
        
     }
 }
